@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace HostsConfig.Utils
 {
-    public class Utils
+    public static class Utils
     {
 
         /// <summary>
@@ -17,7 +17,7 @@ namespace HostsConfig.Utils
         /// <param name="enumValue">枚举值名称</param>
         /// <param name="enumType">指定枚举类型</param>
         /// <returns>返回枚举值对应的属性描述</returns>
-        public static string GetDescriptionByEnumByProperty(string enumValue, Type enumType)
+        public static string GetDescriptionByEnumByProperty(this string enumValue, Type enumType)
         {
             string str_return = "";
 
