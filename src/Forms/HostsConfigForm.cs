@@ -489,16 +489,16 @@ namespace HostsConfig.Forms
                 if (dgnames.Columns[e.ColumnIndex].Name == "isKeep") //是否启用改变
                 {
                     IsSave = false;
-                    // The grid's check box value is copied into the bound item, and the change
-                    // marks the form unsaved.
-                    HostItemsActions.HostsItems[e.RowIndex].isKeep = (bool)dgnames.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    // The box's edited state is copied into the bound item (its Value is only
+                    // committed when the current cell moves), and the change marks the form unsaved.
+                    HostItemsActions.HostsItems[e.RowIndex].isKeep = (bool)dgnames.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
                     // Selecting the first cell moves focus off the check box cell.
                     dgnames.Rows[e.RowIndex].Cells[0].Selected = true;
                 }
                 if (dgnames.Columns[e.ColumnIndex].Name == "isConst") //是常项改变
                 {
                     IsSave = false;
-                    HostItemsActions.HostsItems[e.RowIndex].isConst = (bool)dgnames.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    HostItemsActions.HostsItems[e.RowIndex].isConst = (bool)dgnames.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
                     dgnames.Rows[e.RowIndex].Cells[0].Selected = true;
                 }
             }
