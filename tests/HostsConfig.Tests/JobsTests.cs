@@ -16,6 +16,14 @@ namespace HostsConfig.Tests
     {
         const string Sample = "# comment\n#Plans\tdev\n127.0.0.1\tlocalhost\t*\t?\n#*10.0.0.5\ta.test\t?\t0\n10.0.0.6 c.test\n";
 
+        /// <summary>Adds 10.0.0.7 d.test with the IP and DNS boxes and 添加.</summary>
+        static void AddEntry(Form main)
+        {
+            Type(main, "txtIP", "10.0.0.7");
+            Type(main, "txtDNS", "d.test");
+            Click(main, "btnAdd");
+        }
+
         static string[] Entries()
         {
             return Lines().Skip(2).ToArray();
@@ -62,9 +70,7 @@ namespace HostsConfig.Tests
         public void Add_NewRowUnlessEmptyOrRepeated()
         {
             var main = Load(Sample);
-            Type(main, "txtIP", "10.0.0.7");
-            Type(main, "txtDNS", "d.test");
-            Click(main, "btnAdd");
+            AddEntry(main);
             Assert.Equal("d.test", HostItemsActions.HostsItems.Last().DNS);
             Assert.Equal(4, Get<DataGridView>(main, "dgnames").Rows.Count);
             Assert.False(Get<bool>(main, "IsSave"));
@@ -128,9 +134,7 @@ namespace HostsConfig.Tests
             Assert.Equal(Sample, File.ReadAllText(Config.HostsPath));
 
             HostItemsActions.HostsItems[0].isKeep = false;
-            Type(main, "txtIP", "10.0.0.7");
-            Type(main, "txtDNS", "d.test");
-            Click(main, "btnAdd");
+            AddEntry(main);
             Click(main, "tsmiSave");
             Assert.Equal(new[] { "#*127.0.0.1\tlocalhost\t*\t?", "#*10.0.0.5\ta.test\t?\t0", "10.0.0.6\tc.test\t?\t?", "10.0.0.7\td.test\t?\t?" }, Entries());
             Assert.Equal("设置【临时模式】成功", Balloon());
@@ -140,9 +144,7 @@ namespace HostsConfig.Tests
         public void Backup_OffersToSaveThenCopies()
         {
             var main = Load(Sample);
-            Type(main, "txtIP", "10.0.0.7");
-            Type(main, "txtDNS", "d.test");
-            Click(main, "btnAdd");
+            AddEntry(main);
             string target = Path.Combine(Dir, "backup.txt");
             File.Delete(target);
             var shown = Answer(() => Click(main, "tsmiBake"), Yes, Pick(FormsFactory.FormsFactory.SaveFileDialog, target));
@@ -226,9 +228,7 @@ namespace HostsConfig.Tests
         public void Exit_AsksOnlyWhenUnsaved()
         {
             var main = Load(Sample);
-            Type(main, "txtIP", "10.0.0.7");
-            Type(main, "txtDNS", "d.test");
-            Click(main, "btnAdd");
+            AddEntry(main);
             var shown = Answer(() => Click(main, "tsmiExit"), No);
             Assert.Equal(new[] { "确认不保存修改退出吗？" }, shown);
             Assert.False(main.IsDisposed);
