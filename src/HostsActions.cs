@@ -20,7 +20,7 @@ namespace HostsConfig
         public static BindingList<HostsItem> GetHosts()
         {
             BindingList<HostsItem> list = new BindingList<HostsItem>();
-                   
+            PlansActions.ClearPlans();
             if (File.Exists(Config.HostsPath))
             {
                 StreamReader sr = new StreamReader(Config.HostsPath, Encoding.UTF8);

@@ -587,7 +587,7 @@ namespace HostsConfig.Forms
                     }
                     System.IO.File.Copy(fileName, Config.HostsPath);
                     IsSave = false;
-                    ReadList();
+                    SetCustomizeModeMenu(SaveType.SavePlan);
                 }
             }
         }

@@ -29,6 +29,12 @@ namespace HostsConfig.Tests
             return Lines().Skip(2).ToArray();
         }
 
+        /// <summary>The plan names that a 配置网络 drop-down offers after 内网, 外网 and the separator.</summary>
+        static string[] PlanItems(Form main, string menu)
+        {
+            return Get<ToolStripMenuItem>(main, menu).DropDownItems.Cast<ToolStripItem>().Skip(3).Select(i => i.Text).ToArray();
+        }
+
         [Fact]
         public void Start_ReadsTheFileAndHidesToTheTray()
         {
@@ -158,11 +164,13 @@ namespace HostsConfig.Tests
         {
             var main = Load(Sample);
             string source = Path.Combine(Dir, "restore.txt");
-            File.WriteAllText(source, "10.1.1.1\tr.test\n");
+            File.WriteAllText(source, "#Plans\tweb\n10.1.1.1\tr.test\n");
             var shown = Answer(() => Click(main, "tsmiReduction"), Yes, Pick(FormsFactory.FormsFactory.OpenFileDialog, source));
             Assert.Equal("确认还原配置吗？这将丢失现在的配置！", shown[0]);
-            Assert.Equal("10.1.1.1\tr.test\n", File.ReadAllText(Config.HostsPath));
+            Assert.Equal("#Plans\tweb\n10.1.1.1\tr.test\n", File.ReadAllText(Config.HostsPath));
             Assert.Equal("r.test", HostItemsActions.HostsItems.Single().DNS);
+            foreach (string menu in new[] { "tsmiSetNet", "ToolStripMenuItemSetSaveconfig" })
+                Assert.Equal(new[] { "web" }, PlanItems(main, menu));
         }
 
         [Fact]
@@ -222,6 +230,8 @@ namespace HostsConfig.Tests
             Assert.StartsWith("# Copyright (c) 1993-1999 Microsoft Corp.", File.ReadAllText(Config.HostsPath));
             Assert.Equal("localhost", HostItemsActions.HostsItems.Single().DNS);
             Assert.False(Get<ToolStripMenuItem>(main, "tsmiInSide").Checked);
+            Assert.Empty(PlansActions.Plans);
+            Assert.Empty(PlanItems(main, "tsmiSetNet"));
         }
 
         [Fact]

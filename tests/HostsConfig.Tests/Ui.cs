@@ -48,7 +48,6 @@ namespace HostsConfig.Tests
         public static HostsConfigForm Start()
         {
             Main.Dispose();
-            PlansActions.ClearPlans();
             return Main;
         }
 
@@ -64,7 +63,6 @@ namespace HostsConfig.Tests
         public static HostsConfigForm Load(string text)
         {
             Write(text);
-            PlansActions.ClearPlans();
             Click(Main, "ToolStripMenuItemMain");
             return Main;
         }
