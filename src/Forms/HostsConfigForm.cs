@@ -709,6 +709,7 @@ namespace HostsConfig.Forms
             this.txtDNS = new TextBox();
             this.btnAdd = new Button();
             this.notifyIcon = new NotifyIcon(this.components);
+            this.components.Add(this.notifyIcon);
             this.contextMenuStripRight = new ContextMenuStrip(this.components);
             this.ToolStripMenuItemMain = new ToolStripMenuItem();
             this.ToolStripMenuItemShowCode = new ToolStripMenuItem();

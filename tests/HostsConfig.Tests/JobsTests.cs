@@ -238,12 +238,15 @@ namespace HostsConfig.Tests
         public void Exit_AsksOnlyWhenUnsaved()
         {
             var main = Load(Sample);
+            bool iconDisposed = false;
+            Get<NotifyIcon>(main, "notifyIcon").Disposed += (s, e) => iconDisposed = true;
             AddEntry(main);
             var shown = Answer(() => Click(main, "tsmiExit"), No);
             Assert.Equal(new[] { "确认不保存修改退出吗？" }, shown);
             Assert.False(main.IsDisposed);
             Answer(() => Click(main, "ToolStripMenuItemExit"), Yes);
             Assert.True(main.IsDisposed);
+            Assert.True(iconDisposed);
 
             main = Main;
             Assert.Empty(Answer(() => Click(main, "tsmiExit")));
