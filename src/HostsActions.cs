@@ -246,53 +246,49 @@ namespace HostsConfig
 
             try
             {
-                StreamWriter sw = new StreamWriter(Config.HostsPath, false, Encoding.UTF8);
-                sw.Write(content);
+                using (StreamWriter sw = new StreamWriter(Config.HostsPath, false, Encoding.UTF8))
+                {
+                    sw.Write(content);
+                }
+
                 // Write failure leaves resultmsg empty, which callers get back instead of a mode
                 // name.
-                sw.Dispose();
-
                 resultmsg = Utils.Utils.GetDescriptionByEnumByProperty(savetype.ToString(), typeof(SaveType));
                 if (savetype == SaveType.Customize)
                 {
                     resultmsg += string.Format("({0})",planName);
                 }
+                // Only a written file switches the menu to the new mode.
+                FormsFactory.FormsFactory.HostsConfig.SetCustomizeModeMenu(savetype,planName);
             }
             catch
             {
                 MessageBox.Show("修改文件失败，请确定该文件存在或不是只读文件；\r\n如继续失败，请关闭杀毒软件再次尝试");
-            }
-            finally
-            {
-                // Runs even after a failed write, so the menu shows the new mode either way.
-                FormsFactory.FormsFactory.HostsConfig.SetCustomizeModeMenu(savetype,planName);
             }
             return resultmsg;
         }
 
 
         /// <summary>
-        /// Writes raw text as-is, with no plan header added; the returned mode name is set even
-        /// when the write fails.
+        /// Writes raw text as-is, with no plan header added; the returned mode name is empty when
+        /// the write fails.
         /// </summary>
         public static string SaveFile(string str, SaveType savetype)
         {
             string resultmsg = string.Empty;
             try
             {
-                StreamWriter sw = new StreamWriter(Config.HostsPath, false, Encoding.UTF8);
-                sw.Write(str);
-                sw.Dispose();
+                using (StreamWriter sw = new StreamWriter(Config.HostsPath, false, Encoding.UTF8))
+                {
+                    sw.Write(str);
+                }
+                FormsFactory.FormsFactory.HostsConfig.SetCustomizeModeMenu(savetype);
+                resultmsg = Utils.Utils.GetDescriptionByEnumByProperty(savetype.ToString(), typeof(SaveType));
             }
             catch
             {
                 MessageBox.Show("修改文件失败，请确定该文件存在或不是只读文件；\r\n如继续失败，请关闭杀毒软件再次尝试");
             }
-            finally
-            {
-                FormsFactory.FormsFactory.HostsConfig.SetCustomizeModeMenu(savetype);
-            }
-            resultmsg = Utils.Utils.GetDescriptionByEnumByProperty(savetype.ToString(), typeof(SaveType));
 
             return resultmsg;
         }

@@ -35,8 +35,8 @@ namespace HostsConfig.Forms
         /// <returns></returns>
         public bool SetIsSave(bool b)
         {
-            // Other forms set this to mark the list saved after they write the file, so exit does
-            // not ask again.
+            // Other forms set this after they write the file: true when it was written, so exit
+            // does not ask again.
             IsSave = b;
             return IsSave;
         }
@@ -301,6 +301,12 @@ namespace HostsConfig.Forms
         /// </summary>
         private void SaveOkShowNotifyicon(string str)
         {
+            // A failed write returns no mode name and has shown its own message, so the mode and
+            // the balloon stay as they were.
+            if (str == string.Empty)
+            {
+                return;
+            }
             ShowNotifyicon(str);
             // The balloon tip shows for 5000 ms and reports the mode name returned by the save.
             notifyIcon.ShowBalloonTip(5000, "HostsConfig", string.Format("设置【{0}】成功", str), ToolTipIcon.None);
@@ -550,8 +556,7 @@ namespace HostsConfig.Forms
             // the backup only if they are saved first.
             if (!IsSave && DialogResult.Yes == MessageBox.Show("备份前是否保存更改？\r\n点击“是”将保存后备份\r\n点击“否”将不保存直接备份", "未保存确认", MessageBoxButtons.YesNo))
             {
-                HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode);
-                IsSave = true;
+                IsSave = HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode) != string.Empty;
             }
             FormsFactory.FormsFactory.SaveFileDialog.DefaultExt = "txt";
             FormsFactory.FormsFactory.SaveFileDialog.Filter = "文本文件(*.txt)|*.txt|所有文件(*.*)|*.*";

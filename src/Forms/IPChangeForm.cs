@@ -54,8 +54,7 @@ namespace HostsConfig.Forms
                     hi.IP = txtNewIP.Text.Trim();
                 }
             }
-            HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode);
-            FormsFactory.FormsFactory.HostsConfig.SetIsSave(true);
+            FormsFactory.FormsFactory.HostsConfig.SetIsSave(HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode) != string.Empty);
             this.Close();
         }
 

@@ -144,6 +144,16 @@ namespace HostsConfig.Tests
             Click(main, "tsmiSave");
             Assert.Equal(new[] { "#*127.0.0.1\tlocalhost\t*\t?", "#*10.0.0.5\ta.test\t?\t0", "10.0.0.6\tc.test\t?\t?", "10.0.0.7\td.test\t?\t?" }, Entries());
             Assert.Equal("设置【临时模式】成功", Balloon());
+
+            // A failed write: the edit stays unsaved, and the menu and the balloon stay as they were.
+            Click(main, "tsmiInSide");
+            Type(main, "txtDNS", "e.test");
+            Click(main, "btnAdd");
+            Assert.StartsWith("修改文件失败", Unwritable(() => Click(main, "tsmiSave"), Ok).Single());
+            Assert.Equal("e.test", HostItemsActions.HostsItems.Last().DNS);
+            Assert.False(Get<bool>(main, "IsSave"));
+            Assert.True(Get<ToolStripMenuItem>(main, "tsmiInSide").Checked);
+            Assert.Equal("设置【内网模式】成功", Balloon());
         }
 
         [Fact]
@@ -157,6 +167,11 @@ namespace HostsConfig.Tests
             Assert.StartsWith("备份前是否保存更改？", shown[0]);
             Assert.Contains("10.0.0.7\td.test\t?\t?", File.ReadAllLines(target));
             Assert.Equal(File.ReadAllText(Config.HostsPath), File.ReadAllText(target));
+
+            Type(main, "txtDNS", "e.test");
+            Click(main, "btnAdd");
+            Unwritable(() => Click(main, "tsmiBake"), Yes, Ok);
+            Assert.False(Get<bool>(main, "IsSave"));
         }
 
         [Fact]
@@ -194,6 +209,13 @@ namespace HostsConfig.Tests
             }, Ok);
             Assert.Equal(new[] { "IP替换", "IP不能为空" }, shown);
             Assert.Equal(expected, Lines());
+
+            Unwritable(() => Click(main, "tsmiIPChange"), f =>
+            {
+                Type(f, "txtNewIP", "10.0.0.8");
+                Click(f, "btnChange");
+            }, Ok);
+            Assert.False(Get<bool>(main, "IsSave"));
         }
 
         [Fact]

@@ -54,16 +54,9 @@ namespace HostsConfig.Tests
             Assert.Equal(Saved, File.ReadAllText(Config.HostsPath));
 
             var items = HostItemsActions.HostsItems;
-            Write("");
-            File.Delete(Config.HostsPath);
-            Directory.CreateDirectory(Config.HostsPath);
             string result = null;
-            try
-            {
-                var shown = Answer(() => result = HostsActions.SaveFile(items, SaveType.TempMode), Ok, Ok);
-                Assert.StartsWith("修改文件失败", shown[0]);
-            }
-            finally { Directory.Delete(Config.HostsPath); }
+            var shown = Unwritable(() => result = HostsActions.SaveFile(items, SaveType.TempMode), Ok);
+            Assert.StartsWith("修改文件失败", shown.Single());
             Assert.Equal("", result);
         }
 

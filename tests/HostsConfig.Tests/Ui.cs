@@ -134,6 +134,15 @@ namespace HostsConfig.Tests
             return shown;
         }
 
+        /// <summary>Answers as <see cref="Answer"/> while the hosts path is a folder, so that writing the file fails.</summary>
+        public static List<string> Unwritable(Action action, params Action<Form>[] answers)
+        {
+            File.Delete(Config.HostsPath);
+            Directory.CreateDirectory(Config.HostsPath);
+            try { return Answer(action, answers); }
+            finally { Directory.Delete(Config.HostsPath); }
+        }
+
         /// <summary>The text of the newest balloon tip that the tray icon shows.</summary>
         public static string Balloon()
         {
