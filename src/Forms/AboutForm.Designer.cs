@@ -190,7 +190,7 @@ namespace HostsConfig.Forms
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "关于HostsConfig";
-            this.Load += new System.EventHandler(this.AboutForms_Load);
+            this.Load += new System.EventHandler(this.AboutForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

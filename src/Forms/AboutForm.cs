@@ -15,7 +15,7 @@ namespace HostsConfig.Forms
         /// Fills the labels at load; the contact string is split on ';' and each part goes on its
         /// own line.
         /// </summary>
-        private void AboutForms_Load(object sender, System.EventArgs e)
+        private void AboutForm_Load(object sender, System.EventArgs e)
         {
             this.lblBuilder.Text = "authorname";
             this.lblBuild.Text = "20100712";

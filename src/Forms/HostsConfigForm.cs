@@ -330,7 +330,7 @@ namespace HostsConfig.Forms
         private void ToolStripMenuItemExit_Click(object sender, EventArgs e)
         {
             // Exit asks for confirmation only when there are unsaved edits. Dispose is used
-            // because an ordinary close is cancelled in Form1_FormClosing.
+            // because an ordinary close is cancelled in HostsConfig_FormClosing.
             if (!IsSave)
             {
                 if (DialogResult.Yes == MessageBox.Show("确认不保存修改退出吗？", "退出确认", MessageBoxButtons.YesNo))
@@ -351,7 +351,7 @@ namespace HostsConfig.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void HostsConfig_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing only hides the form to the tray; the close is allowed through only when
             // Windows shuts down, so the process is not left blocking logoff.
@@ -550,7 +550,7 @@ namespace HostsConfig.Forms
         /// <summary>
         /// 备份配置文件
         /// </summary>
-        private void tsmiBake_Click(object sender, EventArgs e)
+        private void tsmiBackup_Click(object sender, EventArgs e)
         {
             // A backup copies the file on disk, not the list in memory, so unsaved edits are in
             // the backup only if they are saved first.
@@ -575,7 +575,7 @@ namespace HostsConfig.Forms
         /// <summary>
         /// 还原配置文件
         /// </summary>
-        private void tsmiReduction_Click(object sender, EventArgs e)
+        private void tsmiRestore_Click(object sender, EventArgs e)
         {
             if (DialogResult.Yes == MessageBox.Show("确认还原配置吗？这将丢失现在的配置！", "还原确认", MessageBoxButtons.YesNo))
             {
@@ -668,11 +668,11 @@ namespace HostsConfig.Forms
         private ToolStripMenuItem tsmiFile;
         private ToolStripMenuItem tsmiSetNet;
         private ToolStripMenuItem tsmiPlan;
-        private ToolStripMenuItem 其他ToolStripMenuItem;
+        private ToolStripMenuItem tsmiHelp;
         private ToolStripMenuItem tsmiOpen;
         private ToolStripMenuItem tsmiSave;
-        private ToolStripMenuItem tsmiBake;
-        private ToolStripMenuItem tsmiReduction;
+        private ToolStripMenuItem tsmiBackup;
+        private ToolStripMenuItem tsmiRestore;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem tsmiIPChange;
         private ToolStripSeparator toolStripSeparator4;
@@ -729,8 +729,8 @@ namespace HostsConfig.Forms
             this.menuStrip1 = new MenuStrip();
             this.tsmiFile = new ToolStripMenuItem();
             this.tsmiSave = new ToolStripMenuItem();
-            this.tsmiBake = new ToolStripMenuItem();
-            this.tsmiReduction = new ToolStripMenuItem();
+            this.tsmiBackup = new ToolStripMenuItem();
+            this.tsmiRestore = new ToolStripMenuItem();
             this.toolStripSeparator3 = new ToolStripSeparator();
             this.tsmiIPChange = new ToolStripMenuItem();
             this.toolStripSeparator4 = new ToolStripSeparator();
@@ -743,7 +743,7 @@ namespace HostsConfig.Forms
             this.tsmiPlan = new ToolStripMenuItem();
             this.tsmiSetPlan = new ToolStripMenuItem();
             this.tsmiOptions = new ToolStripMenuItem();
-            this.其他ToolStripMenuItem = new ToolStripMenuItem();
+            this.tsmiHelp = new ToolStripMenuItem();
             this.tsmiAbout = new ToolStripMenuItem();
             ((ISupportInitialize)(this.dgnames)).BeginInit();
             this.ctmsdgnames.SuspendLayout();
@@ -935,7 +935,7 @@ namespace HostsConfig.Forms
             this.tsmiSetNet,
             this.tsmiPlan,
             this.tsmiOptions,
-            this.其他ToolStripMenuItem});
+            this.tsmiHelp});
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(362, 25);
@@ -946,8 +946,8 @@ namespace HostsConfig.Forms
             // 
             this.tsmiFile.DropDownItems.AddRange(new ToolStripItem[] {
             this.tsmiSave,
-            this.tsmiBake,
-            this.tsmiReduction,
+            this.tsmiBackup,
+            this.tsmiRestore,
             this.toolStripSeparator3,
             this.tsmiIPChange,
             this.toolStripSeparator4,
@@ -968,21 +968,21 @@ namespace HostsConfig.Forms
             this.tsmiSave.Text = "保存(&S)";
             this.tsmiSave.Click += new EventHandler(this.tsmiSave_Click);
             // 
-            // tsmiBake
+            // tsmiBackup
             // 
-            this.tsmiBake.Name = "tsmiBake";
-            this.tsmiBake.ShortcutKeys = Keys.Control | Keys.B;
-            this.tsmiBake.Size = new Size(201, 22);
-            this.tsmiBake.Text = "备份(&B)";
-            this.tsmiBake.Click += new EventHandler(this.tsmiBake_Click);
+            this.tsmiBackup.Name = "tsmiBackup";
+            this.tsmiBackup.ShortcutKeys = Keys.Control | Keys.B;
+            this.tsmiBackup.Size = new Size(201, 22);
+            this.tsmiBackup.Text = "备份(&B)";
+            this.tsmiBackup.Click += new EventHandler(this.tsmiBackup_Click);
             // 
-            // tsmiReduction
+            // tsmiRestore
             // 
-            this.tsmiReduction.Name = "tsmiReduction";
-            this.tsmiReduction.ShortcutKeys = Keys.Control | Keys.R;
-            this.tsmiReduction.Size = new Size(201, 22);
-            this.tsmiReduction.Text = "还原(&R)";
-            this.tsmiReduction.Click += new EventHandler(this.tsmiReduction_Click);
+            this.tsmiRestore.Name = "tsmiRestore";
+            this.tsmiRestore.ShortcutKeys = Keys.Control | Keys.R;
+            this.tsmiRestore.Size = new Size(201, 22);
+            this.tsmiRestore.Text = "还原(&R)";
+            this.tsmiRestore.Click += new EventHandler(this.tsmiRestore_Click);
             // 
             // toolStripSeparator3
             // 
@@ -1067,14 +1067,14 @@ namespace HostsConfig.Forms
             this.tsmiOptions.Text = "选项(&O)";
             this.tsmiOptions.Click += new EventHandler(this.tsmiOptions_Click);
             // 
-            // 其他ToolStripMenuItem
+            // tsmiHelp
             // 
-            this.其他ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+            this.tsmiHelp.DropDownItems.AddRange(new ToolStripItem[] {
             this.tsmiAbout});
-            this.其他ToolStripMenuItem.Name = "其他ToolStripMenuItem";
-            this.其他ToolStripMenuItem.Padding = new Padding(0);
-            this.其他ToolStripMenuItem.Size = new Size(53, 21);
-            this.其他ToolStripMenuItem.Text = "帮助(&H)";
+            this.tsmiHelp.Name = "tsmiHelp";
+            this.tsmiHelp.Padding = new Padding(0);
+            this.tsmiHelp.Size = new Size(53, 21);
+            this.tsmiHelp.Text = "帮助(&H)";
             // 
             // tsmiAbout
             // 
@@ -1105,7 +1105,7 @@ namespace HostsConfig.Forms
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Hosts文件修改器";
             this.TopMost = true;
-            this.FormClosing += new FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.HostsConfig_FormClosing);
             this.Shown += new EventHandler(this.HostsConfig_Shown);
             this.SizeChanged += new EventHandler(this.HostsConfig_SizeChanged);
             ((ISupportInitialize)(this.dgnames)).EndInit();

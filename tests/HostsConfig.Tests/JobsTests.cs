@@ -163,14 +163,14 @@ namespace HostsConfig.Tests
             AddEntry(main);
             string target = Path.Combine(Dir, "backup.txt");
             File.Delete(target);
-            var shown = Answer(() => Click(main, "tsmiBake"), Yes, Pick(FormsFactory.FormsFactory.SaveFileDialog, target));
+            var shown = Answer(() => Click(main, "tsmiBackup"), Yes, Pick(FormsFactory.FormsFactory.SaveFileDialog, target));
             Assert.StartsWith("备份前是否保存更改？", shown[0]);
             Assert.Contains("10.0.0.7\td.test\t?\t?", File.ReadAllLines(target));
             Assert.Equal(File.ReadAllText(Config.HostsPath), File.ReadAllText(target));
 
             Type(main, "txtDNS", "e.test");
             Click(main, "btnAdd");
-            Unwritable(() => Click(main, "tsmiBake"), Yes, Ok);
+            Unwritable(() => Click(main, "tsmiBackup"), Yes, Ok);
             Assert.False(Get<bool>(main, "IsSave"));
         }
 
@@ -180,7 +180,7 @@ namespace HostsConfig.Tests
             var main = Load(Sample);
             string source = Path.Combine(Dir, "restore.txt");
             File.WriteAllText(source, "#Plans\tweb\n10.1.1.1\tr.test\n");
-            var shown = Answer(() => Click(main, "tsmiReduction"), Yes, Pick(FormsFactory.FormsFactory.OpenFileDialog, source));
+            var shown = Answer(() => Click(main, "tsmiRestore"), Yes, Pick(FormsFactory.FormsFactory.OpenFileDialog, source));
             Assert.Equal("确认还原配置吗？这将丢失现在的配置！", shown[0]);
             Assert.Equal("#Plans\tweb\n10.1.1.1\tr.test\n", File.ReadAllText(Config.HostsPath));
             Assert.Equal("r.test", HostItemsActions.HostsItems.Single().DNS);
