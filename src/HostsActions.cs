@@ -137,8 +137,7 @@ namespace HostsConfig
                 StreamReader sr = new StreamReader(Config.HostsPath, Encoding.UTF8);
                 while (!sr.EndOfStream)
                 {
-                    string str;
-                    str = sr.ReadLine();
+                    string str = sr.ReadLine();
                     // Old "#*" entries and "#Plans" headers are dropped because they are written
                     // again from the list and plans.
                     if (str.Length > 1)

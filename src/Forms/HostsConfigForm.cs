@@ -542,8 +542,7 @@ namespace HostsConfig.Forms
             // nothing.
             if (!IsSave)
             {
-                string str=HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode);
-                SaveOkShowNotifyicon(str);
+                SaveOkShowNotifyicon(HostsActions.SaveFile(HostItemsActions.HostsItems, SaveType.TempMode));
             }
         }
 
